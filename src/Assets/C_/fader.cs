@@ -29,7 +29,7 @@ public class fader : MonoBehaviour {
     {
         yield return new WaitForSeconds(3f);
 
-        Application.LoadLevel("MAIN");
+        Application.LoadLevel("menu");
 
     }
 

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Blackcubemove : MonoBehaviour {
+    public static float speed;
+
+	// Update is called once per frame
+	void Update () {
+
+        this.transform.Translate(Vector3.left * speed * Time.smoothDeltaTime);
+    }
+}
