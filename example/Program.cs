@@ -147,12 +147,14 @@ public static class Game
         GameObject lastpos = null;
         foreach (var (name, x, y) in new[] { ("startchange", 8f, 0f), ("change", -8f, 0f), ("enter", -6f, 0f), ("destroy", -12f, 0f), ("firstpos", -14f, -3f), ("lastpos", 16f, -3f) })
         {
-            lastpos = Button(name, x, y, tag: name);
-            lastpos.GetComponent<Collider2D>().size = new Vector2(0.5f, 10);
+            var marker = Button(name, x, y, tag: name);
+            marker.GetComponent<Collider2D>().size = new Vector2(0.5f, 10);
+            if (name == "lastpos") lastpos = marker;
         }
         var strip = Make("strip", 0, -3);
-        strip.AddComponent<newmove>().scrollSpeed = 10;
-        strip.GetComponent<newmove>().tileSizeZ = 30;
+        var scroll = strip.AddComponent<newmove>();
+        scroll.scrollSpeed = 10;
+        scroll.tileSizeZ = 30;
         for (int i = 0; i < 6; i++)
         {
             var tile = Art("ground" + i, -12 + 5 * i, 0, strip);
