@@ -260,12 +260,14 @@ public class GameTests
         Play();
         Engine.Wait(1.1f);
         var bg = Engine.Find("bg").GetComponent<Renderer>().sharedMaterial;
-        Assert.True(bg.GetTextureOffset("_MainTex").x > 0);
-        Assert.True(Engine.Find("floor").GetComponent<Renderer>().sharedMaterial.GetTextureOffset("_MainTex").x < 0);
+        var x = bg.GetTextureOffset("_MainTex").x;
+        Assert.True(x < 0);
+        Assert.Equal(-x, Engine.Find("floor").GetComponent<Renderer>().sharedMaterial.GetTextureOffset("_MainTex").x);
         Assert.Equal(0.9f, Engine.Find("glow").GetComponent<Renderer>().material.color.a, 3);
         Assert.InRange(At("strip").x, -11.5f, -11);
         Engine.Wait(2);
         Assert.InRange(At("strip").x, -1.5f, -1);
+        Assert.NotEqual(x, bg.GetTextureOffset("_MainTex").x);
         Engine.Find("bg").SetActive(false);
         Assert.Equal(0, bg.GetTextureOffset("_MainTex").x);
     }

@@ -27,7 +27,7 @@ public class tiles : MonoBehaviour {
     {
         Vector2 tex;
 
-       float newposition = Mathf.Repeat(Time.time * -scrollSpeed,-1f);
+       float newposition = Mathf.Repeat(Time.time * -scrollSpeed,1f);
 
 
         if (bg == true)
