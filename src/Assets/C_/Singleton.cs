@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class Singleton<Instance> : MonoBehaviour where Instance : Singleton<Instance>
+public class Singleton<T> : MonoBehaviour where T : Singleton<T>
 {
-    public static Instance instance;
+    public static T instance;
     public bool isPersistant;
 
 
@@ -12,7 +12,7 @@ public class Singleton<Instance> : MonoBehaviour where Instance : Singleton<Inst
         {
             if (!instance)
             {
-                instance = this as Instance;
+                instance = this as T;
                 
 
             }
@@ -29,7 +29,7 @@ public class Singleton<Instance> : MonoBehaviour where Instance : Singleton<Inst
         }
         else
         {
-            instance = this as Instance;
+            instance = this as T;
         }
     }
 }
