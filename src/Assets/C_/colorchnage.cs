@@ -27,7 +27,6 @@ public class colorchnage : MonoBehaviour {
 	IEnumerator update1(){
 		yield return new WaitForSeconds(1);
 		i = Random.Range(0,5);
-		float lerp = Mathf.PingPong(Time.time, .1f) / 0.1f;
 		coll = Color.Lerp(col[i],col[i+1] , Time.time);
 
 		coll.a -= .1f;

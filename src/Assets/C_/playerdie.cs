@@ -16,8 +16,6 @@ public class playerdie : MonoBehaviour {
 	
     void OnTriggerEnter2D(Collider2D col)
     {
-        Vector3 sm;
-
         if (col.gameObject.tag == "obstacles")
         {
             move = false;
@@ -25,11 +23,9 @@ public class playerdie : MonoBehaviour {
             num++;
             PlayerPrefs.SetInt("adcount", num);
 
-            sm.x = this.transform.position.x;  
-            xp.x = sm.x - 1.5f;
+            xp.x = this.transform.position.x - 1.5f;
 
-            sm.y = this.transform.position.y;
-            xp.y = sm.y + 1f;
+            xp.y = this.transform.position.y + 1f;
 
             Instantiate(smoke, xp, Quaternion.identity);
             Destroy(this.gameObject);
