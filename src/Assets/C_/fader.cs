@@ -5,7 +5,7 @@ public class fader : MonoBehaviour {
     public Texture2D[] tex;
     public float faderSpeed;
 
-    private float fader1;
+    private float alpha;
     private Texture2D splash;
 
     public Sprite spr;
@@ -35,51 +35,51 @@ public class fader : MonoBehaviour {
 
     IEnumerator FadeSplash(Texture2D pSplash)
     {
-        fader1 = 1f;
+        alpha = 1f;
         splash = pSplash;
 
-        while (fader1 > 0f)
+        while (alpha > 0f)
         {
             yield return null;
 
-            fader1 -= Time.deltaTime * faderSpeed;
+            alpha -= Time.deltaTime * faderSpeed;
         }
 
 
 
         yield return new WaitForSeconds (1f);
 
-        fader1 = 0f;
+        alpha = 0f;
         splash = pSplash;
-        while (fader1 < 1f)
+        while (alpha < 1f)
         {
             yield return null;
 
-            fader1 += Time.deltaTime * faderSpeed;
+            alpha += Time.deltaTime * faderSpeed;
         }
-        fader1 = 1f;
+        alpha = 1f;
 
         yield return new WaitForSeconds(1f);
 
         obj.gameObject.GetComponent<SpriteRenderer>().sprite = spr;
-        while (fader1 > 0f)
+        while (alpha > 0f)
         {
             yield return null;
 
-            fader1 -= Time.deltaTime * faderSpeed;
+            alpha -= Time.deltaTime * faderSpeed;
         }
 
         yield return new WaitForSeconds(1f);
 
-        fader1 = 0f;
+        alpha = 0f;
 
         splash = pSplash;
 
-        while (fader1 < 200f)
+        while (alpha < 200f)
         {
             yield return null;
 
-            fader1 += Time.deltaTime * faderSpeed;
+            alpha += Time.deltaTime * faderSpeed;
             StartCoroutine("chenge");
         }
 
@@ -92,7 +92,7 @@ public class fader : MonoBehaviour {
     {
         if (splash != null)
         {
-            GUI.color = new Color(0, 0, 0, fader1);
+            GUI.color = new Color(0, 0, 0, alpha);
             GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), splash);
             GUI.color = new Color(0, 0, 0, 1);
            
