@@ -2,37 +2,37 @@ using UnityEngine;
 using System.Collections;
 
 public class colorchnage : MonoBehaviour {
-	Color coll;
+	Color color;
 	Renderer rend;
 
-	Color[] col = new Color[6];
+	Color[] colors = new Color[6];
 
 	int i;
 
 	void Start () {
-		col[0] = Color.blue;
-		col[1] = Color.cyan;
-		col[2] = Color.green;
-		col[3] = Color.magenta;
-		col[4] = Color.red;
-		col[5] = Color.yellow;
+		colors[0] = Color.blue;
+		colors[1] = Color.cyan;
+		colors[2] = Color.green;
+		colors[3] = Color.magenta;
+		colors[4] = Color.red;
+		colors[5] = Color.yellow;
 		rend = GetComponent<Renderer>();
-		StartCoroutine (update1 ());
+		StartCoroutine (changecolor ());
 		
 	}
 	
 	void Update () {
 	}
 
-	IEnumerator update1(){
+	IEnumerator changecolor(){
 		yield return new WaitForSeconds(1);
 		i = Random.Range(0,5);
-		coll = Color.Lerp(col[i],col[i+1] , Time.time);
+		color = Color.Lerp(colors[i],colors[i+1] , Time.time);
 
-		coll.a -= .1f;
+		color.a -= .1f;
 
-		rend.material.color = coll;
+		rend.material.color = color;
 
-		StartCoroutine (update1 ());
+		StartCoroutine (changecolor ());
 	}
 }
