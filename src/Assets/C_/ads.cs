@@ -8,7 +8,7 @@ public class ads : Singleton <ads>
     public BannerView bannerView;
     public InterstitialAd interstitial;
 
-    bool co;
+    bool shown;
 
     void OnLevelWasLoaded()
     {
@@ -18,7 +18,7 @@ public class ads : Singleton <ads>
 
     void Start()
     {
-        co = false;
+        shown = false;
         RequestBanner();
         RequestInterstitial();
     }
@@ -59,16 +59,16 @@ public class ads : Singleton <ads>
 
         if (PlayerPrefs.GetInt("adcount") % 3 != 0)
         {
-            co = false;
+            shown = false;
 
         }
 
-        if (PlayerPrefs.GetInt("adcount")%3 == 0 && co == false)
+        if (PlayerPrefs.GetInt("adcount")%3 == 0 && shown == false)
         {
             interstitial.Show();
 
 
-            co = true;
+            shown = true;
 
         }
 

@@ -5,26 +5,26 @@ public class obstacles : MonoBehaviour {
 
     public GameObject[] spawn;
 
-    bool yes;
+    bool ready;
 
     public bool levelup;
     int i;
 
     void Start()
     {
-        yes = true;
+        ready = true;
     }
 
     void OnTriggerEnter2D(Collider2D col)
     {
 
-        if (col.gameObject.tag == "startchange" && yes == true)
+        if (col.gameObject.tag == "startchange" && ready == true)
         {
             i = Random.Range(0, 2);
 
             spawn[i].SetActive(true);
 
-            yes = false;
+            ready = false;
 
             StartCoroutine(act());
         }
@@ -34,7 +34,7 @@ public class obstacles : MonoBehaviour {
      IEnumerator act()
     {
         yield return new WaitForSeconds(1f);
-        yes = true;
+        ready = true;
 
     }
 }
