@@ -27,7 +27,7 @@ public class facebook : MonoBehaviour {
 
         if (fbs == true && FB.IsLoggedIn)
         {
-            FbSharee();
+            FbShare();
         }
         else
         {
@@ -84,7 +84,7 @@ public class facebook : MonoBehaviour {
         FB.LogInWithReadPermissions(permissions, AuthCallback);
     }
 
-    public static void FbSharee()
+    public static void FbShare()
     {
         FB.FeedShare(
               string.Empty,

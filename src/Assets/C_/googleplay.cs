@@ -46,7 +46,7 @@ public class googleplay : MonoBehaviour
 
         if (login == true)
         { 
-                Loginn();
+                ShowLeaderboard();
            
 
         }
@@ -67,7 +67,7 @@ public class googleplay : MonoBehaviour
     }
 
 
-    void Loginn()
+    void ShowLeaderboard()
     {
 
 
@@ -90,7 +90,7 @@ public class googleplay : MonoBehaviour
 	{
 		Social.ReportScore(num, "LEADERBOARD_ID", (bool success) => {
 			if (success) {
-				Loginn(); // After post highscore, it will route you to Leaderboard Scene.
+				ShowLeaderboard(); // After post highscore, it will route you to Leaderboard Scene.
 			} else {
                 Debug.Log ("post failed");
 			}

@@ -40,10 +40,10 @@ public class rotatobject : MonoBehaviour {
         anim.enabled = true;
 
         anim.Play("rotateanime");
-        StartCoroutine(gos());
+        StartCoroutine(sequence());
     }
 
-    IEnumerator gos()
+    IEnumerator sequence()
     {
         yield return new WaitForSeconds(3f);
 
