@@ -27,12 +27,12 @@ public class tiles : MonoBehaviour {
     {
         Vector2 tex;
 
-       float newposition = Mathf.Repeat(Time.time * -scrollSpeed,1f);
+       float offset = Mathf.Repeat(Time.time * -scrollSpeed,1f);
 
 
         if (bg == true)
         {
-            tex = new Vector2(-newposition, 0);
+            tex = new Vector2(-offset, 0);
 
 
         }
@@ -40,7 +40,7 @@ public class tiles : MonoBehaviour {
         {
 
 
-            tex = new Vector2(newposition, 0);
+            tex = new Vector2(offset, 0);
         }
 
         renderer.sharedMaterial.SetTextureOffset("_MainTex", tex);
